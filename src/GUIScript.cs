@@ -1,6 +1,9 @@
 using UnityEngine;
 
-public delegate void GuiScriptFunc(GameObject o); 
+/// <summary>
+/// Menu item callback signature: one GameObject argument and no return value.
+/// </summary>
+public delegate void GuiScriptFunc(GameObject gameObject);
  
 [ExecuteInEditMode()]
 public class GUIScript : MonoBehaviour {
