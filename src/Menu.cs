@@ -1,15 +1,13 @@
 using System.Collections.Generic;
 
 	public class Menu : UnityEngine.MonoBehaviour {
-		private List<GUIScript> list;
+		private List<GUIScript> list = new List<GUIScript>();
 		
 		public Menu() : base() {
 		}
 		
 		public void Start() {
 	
-		// The list is created here, so Add called before Start hits a null list.
-		this.list = new List<GUIScript>();
         UnityEngine.GameObject gameObject = this.gameObject;
         GUIScript[] componentsInChildren = gameObject.GetComponentsInChildren<GUIScript>();
         foreach (GUIScript current in componentsInChildren) {

@@ -151,4 +151,14 @@ public class MenuTests : SceneTest
         menu.SetVisible(false);
         Assert.False(outside.renderer.enabled);
     }
+
+    [Fact]
+    public void AddBeforeStartPutsTheElementInReach()
+    {
+        Menu menu = Program.Child(root, "Menu").AddComponent<Menu>();
+        GUIScript gui = Program.Element(root, "Box", new Texture2D(128, 64), Vector2.zero);
+        menu.Add(gui);
+        menu.SetVisible(false);
+        Assert.False(gui.renderer.enabled);
+    }
 }
