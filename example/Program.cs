@@ -31,6 +31,14 @@ public static class Program
         return gui;
     }
 
+    // The Sounds object, with its AudioSource and a blank "MouseClick" clip.
+    public static void SoundsObject(GameObject parent)
+    {
+        GameObject sounds = Child(parent, "Sounds");
+        sounds.AddComponent<AudioSource>();
+        sounds.AddComponent<Sounds>().clips = new[] { new AudioClip { name = "MouseClick" } };
+    }
+
     public static void Frame(GameObject root, bool down, bool held, bool up)
     {
         Input.leftButtonDown = down;
@@ -62,9 +70,7 @@ public static class Program
         Screen.height = 768;
         GameObject root = new GameObject("Scene");
 
-        GameObject sounds = Child(root, "Sounds");
-        sounds.AddComponent<AudioSource>();
-        sounds.AddComponent<Sounds>().clips = new[] { new AudioClip { name = "MouseClick" } };
+        SoundsObject(root);
 
         GameObject menuObject = Child(root, "Menu");
         Menu menu = menuObject.AddComponent<Menu>();

@@ -27,9 +27,7 @@ public abstract class SceneTest
         GameManager.ShotCount = 0;
         GameManager.GameSettings.Clear();
         Console.SetOut(output);
-        GameObject sounds = Program.Child(root, "Sounds");
-        sounds.AddComponent<AudioSource>();
-        sounds.AddComponent<Sounds>().clips = new[] { new AudioClip { name = "MouseClick" } };
+        Program.SoundsObject(root);
     }
 
     protected void Start()
