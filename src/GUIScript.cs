@@ -84,19 +84,17 @@ public class GUIScript : MonoBehaviour {
   
 
   private void Start() {
+          if (sclaeIpadDown)
+          {
+              ipadXScale = (float)Screen.width / (float)ipadX;
+              ipadYScale = (float)Screen.height / (float)ipadY;
+          }
  if (!Joystick)
    UpdateTexture();
            if (!Joystick)
       UpdateSize();
     UpdatePosition();
     startPosition = position;
-          // The iPad factors are set after the first layout, so Start lays out with factors of 1.
-          // They apply on the next UpdateSize/UpdatePosition call.
-          if (sclaeIpadDown)
-          {
-              ipadXScale = (float)Screen.width / (float)ipadX;
-              ipadYScale = (float)Screen.height / (float)ipadY;
-          }
   }
 
   private void Update() {
@@ -180,8 +178,8 @@ public class GUIScript : MonoBehaviour {
   // here we are updating the position of the element and its mouse rectangle
   public void UpdatePosition() {
     // masking calcs
-    float x1 =  (10 - transform.localScale.x * 5.0f);
-    x1 *=  (float)Screen.width / (float)Screen.height;
+    float x1 =  10 * (float)Screen.width / (float)Screen.height;
+    x1 -=  transform.localScale.x * 5.0f;
     float y1 = (10 - transform.localScale.y * 5.0f);
     // The screen height maps to 20 world units and the width to 20 times the aspect ratio, e.g.
     // 1024x768 gives 26.67. So position.x = 512 px becomes 13.33 units.
@@ -194,10 +192,10 @@ public class GUIScript : MonoBehaviour {
       // this method has no null check.
       if (JoystickTrigger)
           x_input = Screen.width * 0.5f - position.x + texture.width * scale.x;
-    float x_input_recalc = x2 * x_input /  Screen.width;
+    float x_input_recalc = x2 * x_input * ipadXScale /  Screen.width;
     // y position
     float y_input = position.y;
-    float y_input_recalc = y2 * y_input / Screen.height;
+    float y_input_recalc = y2 * y_input * ipadYScale / Screen.height;
     float x=0;
     float y=0;
     if (CenterWidth) {
@@ -220,10 +218,10 @@ public class GUIScript : MonoBehaviour {
         y = -y1+y_input_recalc;
       }
     }
-    transform.localPosition = new Vector3(x * ipadXScale, y * ipadYScale, depth-10);
+    transform.localPosition = new Vector3(x, y, depth-10);
     // copy
-    float x_temp = transform.localPosition.x;
-    float y_temp = transform.localPosition.y;
+    float x_temp = position.x * ipadXScale;
+    float y_temp = position.y * ipadYScale;
     // size
     float width;
     float height;
@@ -238,15 +236,18 @@ public class GUIScript : MonoBehaviour {
 
     // input postion  recalc 
     if (SnapToRight) {
-      x_temp = (float)Screen.width- x_temp - height;
+      x_temp = (float)Screen.width- x_temp - width * ipadXScale;
+    }
+    if (SnapToBottom) {
+      y_temp = (float)Screen.height - y_temp - height * ipadYScale;
     }
     if (CenterWidth) {
-      x_temp = (float)Screen.width * 0.5f - position.x - width*0.5f;
+      x_temp = (float)Screen.width * 0.5f - (position.x + width*0.5f) * ipadXScale;
     }
     if (CenterHeight) {
-      y_temp = (float)Screen.height * 0.5f + position.y - height*0.5f;
+      y_temp = (float)Screen.height * 0.5f + (position.y - height*0.5f) * ipadYScale;
     }
-    rectangle = new Rect(x_temp * ipadXScale, y_temp * ipadYScale, width * ipadXScale, height * ipadYScale);
+    rectangle = new Rect(x_temp, y_temp, width * ipadXScale, height * ipadYScale);
 
   }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
@@ -31,32 +32,42 @@ public class LayoutTests : SceneTest
     }
 
     [Theory]
-    [InlineData(false, false, -8.507, 7.865)]
-    [InlineData(true, true, 8.507, -7.865)]
-    public void UncentredElementSnapsToItsEdges(bool right, bool bottom, double x, double y)
+    [InlineData(false, false, 100, 50)]
+    [InlineData(true, true, 796, 654)]
+    public void UncentredElementIsDrawnAndHitFromItsEdges(bool right, bool bottom, float x, float y)
     {
         GUIScript gui = Program.Element(root, "Box", new Texture2D(128, 64), new Vector2(100, 50));
         gui.CenterWidth = gui.CenterHeight = false;
         gui.SnapToRight = right;
         gui.SnapToBottom = bottom;
         Start();
-        Assert.Equal(x, gui.transform.localPosition.x, 3);
-        Assert.Equal(y, gui.transform.localPosition.y, 3);
+        AssertDrawnAndHitAt(new Rect(x, y, 128, 64), gui);
     }
 
-    [Fact]
-    public void IpadScaleDownAppliesFromTheLayoutAfterStart()
+    [Theory]
+    [InlineData(true, 174, 201)]
+    [InlineData(false, 398, 327)]
+    public void IpadScaleDownScalesTheLayoutFromStart(bool centred, float x, float y)
     {
         Screen.width = 512;
         Screen.height = 384;
         GUIScript gui = Program.Element(root, "Box", new Texture2D(128, 64), new Vector2(100, 50));
-        gui.sclaeIpadDown = gui.updateInGame = true;
+        gui.sclaeIpadDown = true;
+        gui.CenterWidth = gui.CenterHeight = centred;
+        gui.SnapToRight = gui.SnapToBottom = !centred;
         Start();
-        Assert.Equal(0.667, gui.transform.localScale.x, 3);
-        Frame();
-        Assert.Equal(0.333, gui.transform.localScale.x, 3);
-        Assert.Equal(0.167, gui.transform.localScale.y, 3);
-        Assert.Equal(new Rect(46, 105, 64, 32), gui.rectangle);
+        AssertDrawnAndHitAt(new Rect(x, y, 64, 32), gui);
+    }
+
+    // Where the quad is drawn, in the mouse rectangle's top-left pixels: the screen height is 20
+    // world units around the centre, and the quad is 10 units across at a scale of 1.
+    private static void AssertDrawnAndHitAt(Rect expected, GUIScript gui)
+    {
+        float unit = Screen.height / 20f;
+        Vector3 p = gui.transform.localPosition, s = gui.transform.localScale;
+        Rect drawn = new Rect(Screen.width / 2f + (p.x - 5 * s.x) * unit, Screen.height / 2f - (p.y + 5 * s.y) * unit, 10 * s.x * unit, 10 * s.y * unit);
+        foreach (Rect r in new[] { drawn, gui.rectangle })
+            Assert.Equal(new[] { expected.x, expected.y, expected.width, expected.height }, new[] { r.x, r.y, r.width, r.height }, (a, b) => Math.Abs(a - b) < 0.01);
     }
 }
 
