@@ -226,28 +226,28 @@ public class GUIScript : MonoBehaviour {
     float width;
     float height;
     if (snapTextureSize) {
-      width = texture.width * scale.x;
-      height = texture.height * scale.y;
+      width = texture.width * scale.x * ipadXScale;
+      height = texture.height * scale.y * ipadYScale;
     }
     else {
-      width = fixedSize.x * scale.x;
-      height = fixedSize.y * scale.y;
+      width = fixedSize.x * scale.x * ipadXScale;
+      height = fixedSize.y * scale.y * ipadYScale;
     }
 
     // input postion  recalc 
     if (SnapToRight) {
-      x_temp = (float)Screen.width- x_temp - width * ipadXScale;
+      x_temp = (float)Screen.width- x_temp - width;
     }
     if (SnapToBottom) {
-      y_temp = (float)Screen.height - y_temp - height * ipadYScale;
+      y_temp = (float)Screen.height - y_temp - height;
     }
     if (CenterWidth) {
-      x_temp = (float)Screen.width * 0.5f - (position.x + width*0.5f) * ipadXScale;
+      x_temp = (float)Screen.width * 0.5f - x_temp - width*0.5f;
     }
     if (CenterHeight) {
-      y_temp = (float)Screen.height * 0.5f + (position.y - height*0.5f) * ipadYScale;
+      y_temp = (float)Screen.height * 0.5f + y_temp - height*0.5f;
     }
-    rectangle = new Rect(x_temp, y_temp, width * ipadXScale, height * ipadYScale);
+    rectangle = new Rect(x_temp, y_temp, width, height);
 
   }
 
