@@ -3,14 +3,9 @@ using System.Collections.Generic;
 	public class Menu : UnityEngine.MonoBehaviour {
 		private List<GUIScript> list = new List<GUIScript>();
 		
-		public Menu() : base() {
-		}
-		
 		public void Start() {
 	
-        UnityEngine.GameObject gameObject = this.gameObject;
-        GUIScript[] componentsInChildren = gameObject.GetComponentsInChildren<GUIScript>();
-        foreach (GUIScript current in componentsInChildren) {
+        foreach (GUIScript current in gameObject.GetComponentsInChildren<GUIScript>()) {
 			this.list.Add(current);
 		}
 	}
@@ -19,11 +14,9 @@ using System.Collections.Generic;
 			this.list.Add(gui);
 		}
 		
-		public void SetVisible(bool b) {
-			IEnumerator<GUIScript> enumerator = this.list.GetEnumerator();
-			while (enumerator.MoveNext()) {
-				GUIScript current = enumerator.Current;
-				current.Visibility = (b);
+		public void SetVisible(bool visible) {
+			foreach (GUIScript current in this.list) {
+				current.Visibility = visible;
 			}
 		}
 		
@@ -31,11 +24,9 @@ using System.Collections.Generic;
 		/// Inactive elements still draw but ignore the mouse. SetVisible hides them and also stops
 		/// mouse handling.
 		/// </summary>
-		public void SetActive(bool a) {
-			IEnumerator<GUIScript> enumerator = this.list.GetEnumerator();
-			while (enumerator.MoveNext()) {
-				GUIScript current = enumerator.Current;
-				current.Active = (a);
+		public void SetActive(bool active) {
+			foreach (GUIScript current in this.list) {
+				current.Active = active;
 			}
 		}
 	}
