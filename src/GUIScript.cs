@@ -72,8 +72,7 @@ public class GUIScript : MonoBehaviour {
       return this.renderer.enabled;
     }
     set {
-      MeshRenderer r = GetComponent<MeshRenderer>();
-      r.enabled = value;
+      GetComponent<MeshRenderer>().enabled = value;
     }
   }
 
@@ -86,8 +85,8 @@ public class GUIScript : MonoBehaviour {
   private void Start() {
           if (sclaeIpadDown)
           {
-              ipadXScale = (float)Screen.width / (float)ipadX;
-              ipadYScale = (float)Screen.height / (float)ipadY;
+              ipadXScale = (float)Screen.width / ipadX;
+              ipadYScale = (float)Screen.height / ipadY;
           }
  if (!Joystick)
    UpdateTexture();
@@ -178,7 +177,7 @@ public class GUIScript : MonoBehaviour {
   // here we are updating the position of the element and its mouse rectangle
   public void UpdatePosition() {
     // masking calcs
-    float x1 =  10 * (float)Screen.width / (float)Screen.height;
+    float x1 =  10 * (float)Screen.width / Screen.height;
     x1 -=  transform.localScale.x * 5.0f;
     float y1 = (10 - transform.localScale.y * 5.0f);
     // The screen height maps to 20 world units and the width to 20 times the aspect ratio, e.g.
@@ -219,9 +218,9 @@ public class GUIScript : MonoBehaviour {
       }
     }
     transform.localPosition = new Vector3(x, y, depth-10);
-    // copy
-    float x_temp = position.x * ipadXScale;
-    float y_temp = position.y * ipadYScale;
+    // the mouse rectangle's corner in screen pixels
+    float rectX = position.x * ipadXScale;
+    float rectY = position.y * ipadYScale;
     // size
     float width;
     float height;
@@ -236,18 +235,18 @@ public class GUIScript : MonoBehaviour {
 
     // input postion  recalc 
     if (SnapToRight) {
-      x_temp = (float)Screen.width- x_temp - width;
+      rectX = Screen.width - rectX - width;
     }
     if (SnapToBottom) {
-      y_temp = (float)Screen.height - y_temp - height;
+      rectY = Screen.height - rectY - height;
     }
     if (CenterWidth) {
-      x_temp = (float)Screen.width * 0.5f - x_temp - width*0.5f;
+      rectX = Screen.width * 0.5f - rectX - width*0.5f;
     }
     if (CenterHeight) {
-      y_temp = (float)Screen.height * 0.5f + y_temp - height*0.5f;
+      rectY = Screen.height * 0.5f + rectY - height*0.5f;
     }
-    rectangle = new Rect(x_temp, y_temp, width, height);
+    rectangle = new Rect(rectX, rectY, width, height);
 
   }
 
