@@ -86,7 +86,7 @@ namespace LibNoise.Unity.Operator
 			// Handles inputs outside the points. If the input is below the first point, or at or
 			// above the last, both indices are equal and that end point is returned flat.
 			int index0 = Mathf.Clamp(i - 1, 0, m_data.Count - 1);
-			int index1 = Mathf.Clamp(i + 0, 0, m_data.Count - 1);
+			int index1 = Mathf.Clamp(i, 0, m_data.Count - 1);
 
 			if(index0 == index1)
 				return m_data[index1];
